@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace Workaround
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            // Must run before any window is created, so before Run.
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            Application.Run(new AgkFormTemplate());
+        }
+    }
+}
