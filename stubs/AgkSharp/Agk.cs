@@ -61,7 +61,6 @@ namespace AgkSharp
         public static float GetCameraFOV(uint id) { return Cam(id).FOV; }
         public static float GetCameraOrthoWidth(uint id) { return Cam(id).OrthoWidth; }
         public static float GetCameraX(uint id) { return Cam(id).Position[0]; }
-        public static float GetCameraY(uint id) { return Cam(id).Position[1]; }
         public static float GetCameraZ(uint id) { return Cam(id).Position[2]; }
 
         public static void SetCameraRotation(uint id, float x, float y, float z)
@@ -122,7 +121,7 @@ namespace AgkSharp
         public static void Sync()
         {
             var control = Control.FromHandle(window);
-            if (control == null || virtualWidth <= 0 || virtualHeight <= 0)
+            if (control == null)
                 return;
             var cam = Cam(1);
             using (var g = control.CreateGraphics())
