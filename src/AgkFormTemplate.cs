@@ -141,6 +141,10 @@ namespace Workaround
 
         private void OnMouseWheel(object sender, MouseEventArgs e)
         {
+            // FOV 0 marks a flat view; the wheel leaves it flat.
+            if (Cameras[CurrentCamera].FOV == 0.0f)
+                return;
+
             // One wheel notch (delta 120) adds 12 degrees, kept within 7.5 to 170.
             Cameras[CurrentCamera].FOV += e.Delta / 10.0f;
             if (Cameras[CurrentCamera].FOV < 7.5f)
@@ -194,6 +198,7 @@ namespace Workaround
             {
                 graphics.CopyFromScreen(point, Point.Empty, bounds.Size);
             }
+            CurrentPicbox.Image?.Dispose();
             CurrentPicbox.Image = bitmap;
             // Hidden before the move so it does not show at the old cell.
             AGKScreen.Hide();

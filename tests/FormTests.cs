@@ -137,7 +137,7 @@ namespace Workaround.Tests
         }
 
         [Fact]
-        public void WheelNotchAddsTwelveDegreesWithinLimits()
+        public void WheelNotchAddsTwelveDegreesWithinLimitsAndLeavesFlatViewFlat()
         {
             using (var form = Start())
             {
@@ -149,6 +149,10 @@ namespace Workaround.Tests
                 Assert.Equal(7.5f, camera.FOV);
                 Raise(form, "OnMouseWheel", Notches(20));
                 Assert.Equal(170.0f, camera.FOV);
+
+                Raise(Get<PictureBox>(form, "pictureBoxTL"), "OnMouseEnter", EventArgs.Empty);
+                Raise(form, "OnMouseWheel", Notches(1));
+                Assert.Equal(0.0f, Camera(form, 1).FOV);
             }
         }
     }
