@@ -135,7 +135,7 @@ namespace Workaround
 
 
             // FOV 0 marks a flat view.
-            if ((Cameras[CurrentCamera].FOV == 0.0f))
+            if (Cameras[CurrentCamera].FOV == 0.0f)
                 Agk.SetCameraOrthoWidth(1, Cameras[CurrentCamera].OrthoWidth);
         }
 
@@ -203,10 +203,8 @@ namespace Workaround
             // Hidden before the move so it does not show at the old cell.
             AGKScreen.Hide();
 
-            var parentpoint = picbox.Parent.Location;
-            var parentsize = picbox.Parent.Size;
-            AGKScreen.Location = parentpoint;
-            AGKScreen.Size = parentsize;
+            AGKScreen.Location = picbox.Parent.Location;
+            AGKScreen.Size = picbox.Parent.Size;
             CurrentPicbox = picbox;
             if (picbox == pictureBoxBR)
                 CurrentCamera = 0;
