@@ -91,7 +91,7 @@ namespace Workaround
                 CurrentCamera = 0;
                 CurrentPicbox = pictureBoxBR;
 
-                agkSyncTimer.Tick += SyncTimer;
+                agkSyncTimer.Tick += agkSyncTimer_Tick;
                 // Integer division gives 33 ms, about 30 frames a second.
                 agkSyncTimer.Interval = 1000 / 30;
                 agkSyncTimer.Start();
@@ -153,7 +153,7 @@ namespace Workaround
                 Cameras[CurrentCamera].FOV = 170.0f;
         }
 
-        private void SyncTimer(object sender, System.EventArgs e)
+        private void agkSyncTimer_Tick(object sender, System.EventArgs e)
         {
             CameraUpdate();
             Agk.Sync();
